@@ -349,6 +349,12 @@ namespace BelmeZo
         /// </summary>
         private Rectangle scopeRect = new Rectangle(0, 0, 450, 450);
 
+        /// <summary>
+        /// Trace colours, by channel: the label colours, but for channels 5 and 8, whose black
+        /// labels would not show on the black scope.
+        /// </summary>
+        private Pen[] ChannelPens = { Pens.DarkGreen, Pens.Red, Pens.Blue, Pens.Orange, Pens.Yellow, Pens.DarkOliveGreen, Pens.DimGray, Pens.Cyan };
+
         private System.ComponentModel.IContainer components;
         private System.IO.Ports.SerialPort serialPort1;
         private System.Windows.Forms.TrackBar trkTimeScale;
@@ -603,6 +609,143 @@ namespace BelmeZo
             }
             // Traces are drawn after the grid, so they appear on top of it.
             RefreshScope(g);
+        }
+
+        /// <summary>
+        /// Draws the window of every active channel that has a buffer, with that channel's own
+        /// vertical scale, vertical position, horizontal position and time scale. A sample stands
+        /// n * 256 / BitScale px above the zero line at y = 256 - VerticalScaleValue, which is level
+        /// with the channel's label. The newest sample of the window is at the right edge.
+        /// </summary>
+        private void RefreshScope(Graphics g)
+        {
+            RefreshBusy = true;
+            try
+            {
+                g.IntersectClip(scopeRect);
+
+                for (OuterDimension = 0; OuterDimension < 8; OuterDimension++)
+                {
+                    if (ActiveChannels[OuterDimension] == false || ScopeBuffer[OuterDimension] == null)
+                    {
+                        continue;
+                    }
+                    // The stored settings of this channel become the working values.
+                    switch (OuterDimension)
+                    {
+                    case (0):
+                        {
+                            VoltageScaleValue = VScaleChannel_1;
+                            VerticalScaleValue = VerticalScale_1;
+                            HorizontalScaleValue = HorizontalScale_1;
+                            TimeScaleValue = TimeScale_1;
+                            IndexOffset = HorizontalScale_1 + HorizontalFastShift_1;
+                        }
+                        break;
+                    case (1):
+                        {
+                            VoltageScaleValue = VScaleChannel_2;
+                            VerticalScaleValue = VerticalScale_2;
+                            HorizontalScaleValue = HorizontalScale_2;
+                            TimeScaleValue = TimeScale_2;
+                            IndexOffset = HorizontalScale_2 + HorizontalFastShift_2;
+                        }
+                        break;
+                    case (2):
+                        {
+                            VoltageScaleValue = VScaleChannel_3;
+                            VerticalScaleValue = VerticalScale_3;
+                            HorizontalScaleValue = HorizontalScale_3;
+                            TimeScaleValue = TimeScale_3;
+                            IndexOffset = HorizontalScale_3 + HorizontalFastShift_3;
+                        }
+                        break;
+                    case (3):
+                        {
+                            VoltageScaleValue = VScaleChannel_4;
+                            VerticalScaleValue = VerticalScale_4;
+                            HorizontalScaleValue = HorizontalScale_4;
+                            TimeScaleValue = TimeScale_4;
+                            IndexOffset = HorizontalScale_4 + HorizontalFastShift_4;
+                        }
+                        break;
+                    case (4):
+                        {
+                            VoltageScaleValue = VScaleChannel_5;
+                            VerticalScaleValue = VerticalScale_5;
+                            HorizontalScaleValue = HorizontalScale_5;
+                            TimeScaleValue = TimeScale_5;
+                            IndexOffset = HorizontalScale_5 + HorizontalFastShift_5;
+                        }
+                        break;
+                    case (5):
+                        {
+                            VoltageScaleValue = VScaleChannel_6;
+                            VerticalScaleValue = VerticalScale_6;
+                            HorizontalScaleValue = HorizontalScale_6;
+                            TimeScaleValue = TimeScale_6;
+                            IndexOffset = HorizontalScale_6 + HorizontalFastShift_6;
+                        }
+                        break;
+                    case (6):
+                        {
+                            VoltageScaleValue = VScaleChannel_7;
+                            VerticalScaleValue = VerticalScale_7;
+                            HorizontalScaleValue = HorizontalScale_7;
+                            TimeScaleValue = TimeScale_7;
+                            IndexOffset = HorizontalScale_7 + HorizontalFastShift_7;
+                        }
+                        break;
+                    case (7):
+                        {
+                            VoltageScaleValue = VScaleChannel_8;
+                            VerticalScaleValue = VerticalScale_8;
+                            HorizontalScaleValue = HorizontalScale_8;
+                            TimeScaleValue = TimeScale_8;
+                            IndexOffset = HorizontalScale_8 + HorizontalFastShift_8;
+                        }
+                        break;
+                    }
+                    ScopeIndex = GetScopeBufferIndex(OuterDimension, IndexOffset);
+
+                    // Same factor as trkVoltageScale_Scroll: 5 is unity, above 5 divides by
+                    // (value - 4), below 5 multiplies by (6 - value).
+                    double VoltageFactor = 1;
+                    if (VoltageScaleValue > 5)
+                    {
+                        VoltageFactor = 1d / (VoltageScaleValue - 4);
+                    }
+                    else if (VoltageScaleValue < 5)
+                    {
+                        VoltageFactor = 6 - VoltageScaleValue;
+                    }
+
+                    // A time scale above 1 puts samples that many pixels apart. Below -1 only every
+                    // |value|-th sample is drawn, at its own pixel. -1, 0 and 1 draw one sample a
+                    // pixel. Points are counted back from the newest sample at x = kScopeWidth.
+                    int PixelStep = Math.Max(Math.Abs(TimeScaleValue), 1);
+                    int SampleStep = (TimeScaleValue < -1) ? PixelStep : 1;
+                    PointF PreviousPoint = PointF.Empty;
+
+                    for (int k = 0; kScopeWidth - k * PixelStep >= 0; k++)
+                    {
+                        // Read forward from ScopeIndex, wrapping from 49998 to 0 as
+                        // IncrRenroRixIndex writes.
+                        n = ScopeBuffer[OuterDimension][(ScopeIndex + (uint)(kScopeWidth - k * SampleStep)) % 49999];
+                        PointF Point = new PointF(kScopeWidth - k * PixelStep,
+                            (float)(256 - VerticalScaleValue - n * 256d / BitScale * VoltageFactor));
+                        if (k > 0)
+                        {
+                            g.DrawLine(ChannelPens[OuterDimension], Point, PreviousPoint);
+                        }
+                        PreviousPoint = Point;
+                    }
+                }
+            }
+            finally
+            {
+                RefreshBusy = false;
+            }
         }
         private void Form1_Paint(object sender, PaintEventArgs e)
         {
@@ -920,7 +1063,7 @@ namespace BelmeZo
                 {
                     // With the write index at 1000 and offset 0, the window starts at 1000 - 451 =
                     // 549.
-                    return (RenroRixIndex[SelectedChannel] - (kScopeWidth + 1)) + (uint)IndexOffset;
+                    return (RenroRixIndex[SelectedChannel] - (kScopeWidth + 1)) - (uint)IndexOffset;
                 }
             }
         }
