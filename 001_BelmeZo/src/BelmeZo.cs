@@ -444,6 +444,7 @@ namespace BelmeZo
             // Checking the 8-bit button raises its handler, which starts in one-byte mode with
             // BitScale 256.
             rdo8BitSelect.Checked = true;
+            SetButtonEnables();
 
         }
 
@@ -946,7 +947,7 @@ namespace BelmeZo
 
                             break;
                         case -3: // placed header3 in the ScopeBuffer channel
-                            foreach (byte CommandIndex_Incr in CommandMessageArray)
+                            foreach (byte CommandIndex_Incr in new byte[] { CommandMessageArray[0], CommandMessageArray[1] })
                             {
 
                                 if (TwoByteData == true)
@@ -1276,6 +1277,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_1;
                         trkHorizScaleControl.Value = HorizontalScale_1;
                         trkTimeScale.Value = TimeScale_1;
+                        HorizontalFastShift = HorizontalFastShift_1;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             // The label is first set to 10 pt Arial, and the second line derives
@@ -1294,6 +1296,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_2;
                         trkHorizScaleControl.Value = HorizontalScale_2;
                         trkTimeScale.Value = TimeScale_2;
+                        HorizontalFastShift = HorizontalFastShift_2;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_2_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1309,6 +1312,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_3;
                         trkHorizScaleControl.Value = HorizontalScale_3;
                         trkTimeScale.Value = TimeScale_3;
+                        HorizontalFastShift = HorizontalFastShift_3;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_3_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1324,6 +1328,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_4;
                         trkHorizScaleControl.Value = HorizontalScale_4;
                         trkTimeScale.Value = TimeScale_4;
+                        HorizontalFastShift = HorizontalFastShift_4;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_4_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1339,6 +1344,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_5;
                         trkHorizScaleControl.Value = HorizontalScale_5;
                         trkTimeScale.Value = TimeScale_5;
+                        HorizontalFastShift = HorizontalFastShift_5;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_5_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1354,6 +1360,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_6;
                         trkHorizScaleControl.Value = HorizontalScale_6;
                         trkTimeScale.Value = TimeScale_6;
+                        HorizontalFastShift = HorizontalFastShift_6;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_6_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1369,6 +1376,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_7;
                         trkHorizScaleControl.Value = HorizontalScale_7;
                         trkTimeScale.Value = TimeScale_7;
+                        HorizontalFastShift = HorizontalFastShift_7;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_7_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1384,6 +1392,7 @@ namespace BelmeZo
                         trkVerticalScaleControl.Value = VerticalScale_8;
                         trkHorizScaleControl.Value = HorizontalScale_8;
                         trkTimeScale.Value = TimeScale_8;
+                        HorizontalFastShift = HorizontalFastShift_8;
                         if (ActiveChannels[ChannelSelectControl - 1] == true)
                         {
                             Channel_8_VerticalLabel.Font = new System.Drawing.Font("Arial", 10F);
@@ -1410,8 +1419,8 @@ namespace BelmeZo
             }
             else
             {
-                xOffset = VScaleChannel_1 / 5d;
-                lblVoltScale.Text = "Vertical Scale:\n * " + trkVoltageScale.Value;
+                xOffset = 6 - trkVoltageScale.Value;
+                lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
             }
         }
 
@@ -1857,8 +1866,8 @@ namespace BelmeZo
         }
 
         /// <summary>
-        /// HorizontalFastShift is a single running total shared by all channels. Each click changes
-        /// it and copies it into the selected channel's field.
+        /// HorizontalFastShift is the running total of the selected channel, loaded from its field
+        /// when the channel is selected. Each click changes it and copies it into that field.
         /// </summary>
         private void btnHorizFastDown_Click(object sender, EventArgs e)
         {
