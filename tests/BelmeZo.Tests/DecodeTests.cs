@@ -51,4 +51,19 @@ public class DecodeTests
             Assert.Equal(new[] { 0xC3, 0x55, 0 }, form.ScopeBuffer[0].Take(3));
         }
     }
+
+    [Fact]
+    public void BrokenSignatureAfterTwoHeaderBytesReplaysOnlyThoseTwo()
+    {
+        using (var form = Scope.Show())
+        {
+            Scope.Feed(form, 0xC3, 0xD2, 0x55);
+            Assert.Equal(new[] { 0xC3, 0xD2, 0x55, 0 }, form.ScopeBuffer[0].Take(4));
+            Assert.Equal(3u, form.RenroRixIndex[0]);
+
+            form.TwoByteData = true;
+            Scope.Feed(form, 0xC3, 0xD2, 0x55, 0x66);
+            Assert.Equal(new[] { 0xC3D2, 0x5566, 0 }, form.ScopeBuffer[0].Skip(3).Take(3));
+        }
+    }
 }

@@ -29,10 +29,28 @@ static class Scope
         form.GetType().GetField(name, Members).SetValue(form, value);
     }
 
+    /// <summary>Moves the trackbar as a user does: a new Value, then its Scroll event.</summary>
+    public static void Scroll(TrackBar bar, int value)
+    {
+        bar.Value = value;
+        typeof(TrackBar).GetMethod("OnScroll", Members).Invoke(bar, new object[] { EventArgs.Empty });
+    }
+
     public static void Feed(BelmeZo.BelmeZo form, params byte[] bytes)
     {
         Set(form, "ReceivedByteArray", bytes);
         form.BLockOutReceive();
+    }
+
+    /// <summary>count zero samples, with value in the slots from first to last.</summary>
+    public static byte[] Samples(int count, int first, int last, byte value)
+    {
+        var samples = new byte[count];
+        for (int i = first; i <= last; i++)
+        {
+            samples[i] = value;
+        }
+        return samples;
     }
 
     public static Bitmap Draw(Form form)

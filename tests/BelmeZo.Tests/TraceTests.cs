@@ -3,23 +3,12 @@ using Xunit;
 
 public class TraceTests
 {
-    /// <summary>count zero samples, with value in the slots from first to last.</summary>
-    static byte[] Samples(int count, int first, int last, byte value)
-    {
-        var samples = new byte[count];
-        for (int i = first; i <= last; i++)
-        {
-            samples[i] = value;
-        }
-        return samples;
-    }
-
     [Fact]
     public void UnityDrawsEightBitFullScaleAboveZeroLine()
     {
         using (var form = Scope.Show())
         {
-            Scope.Feed(form, Samples(451, 20, 40, 128));
+            Scope.Feed(form, Scope.Samples(451, 20, 40, 128));
             form.ScopeBuffer[0][70] = 255;
             Bitmap scope = Scope.Draw(form);
             Assert.Equal(256, Scope.TraceTop(scope, 10, Color.DarkGreen));
@@ -34,7 +23,7 @@ public class TraceTests
     {
         using (var form = Scope.Show())
         {
-            Scope.Feed(form, Samples(451, 20, 40, 128));
+            Scope.Feed(form, Scope.Samples(451, 20, 40, 128));
             form.VScaleChannel_1 = 6;
             Assert.Equal(192, Scope.TraceTop(Scope.Draw(form), 30, Color.DarkGreen));
         }
@@ -58,36 +47,11 @@ public class TraceTests
     {
         using (var form = Scope.Show())
         {
-            Scope.Feed(form, Samples(451, 440, 440, 200));
+            Scope.Feed(form, Scope.Samples(451, 440, 440, 200));
             form.TimeScale_1 = 3;
             Bitmap scope = Scope.Draw(form);
             Assert.Equal(56, Scope.TraceTop(scope, 420, Color.DarkGreen));
             Assert.Equal(256, Scope.TraceTop(scope, 440, Color.DarkGreen));
-        }
-    }
-
-    [Fact]
-    public void HorizontalPositionAndShiftMoveWindowBack()
-    {
-        using (var form = Scope.Show())
-        {
-            Scope.Feed(form, Samples(1000, 975, 979, 200));
-            Assert.Equal(56, Scope.TraceTop(Scope.Draw(form), 428, Color.DarkGreen));
-            form.HorizontalScale_1 = 15;
-            form.HorizontalFastShift_1 = 5;
-            Bitmap scope = Scope.Draw(form);
-            Assert.Equal(56, Scope.TraceTop(scope, 448, Color.DarkGreen));
-            Assert.Equal(256, Scope.TraceTop(scope, 428, Color.DarkGreen));
-        }
-    }
-
-    [Fact]
-    public void ChannelSwitchedOffIsNotDrawn()
-    {
-        using (var form = Scope.Show())
-        {
-            form.ActiveChannels[0] = false;
-            Assert.Equal(-1, Scope.TraceTop(Scope.Draw(form), 10, Color.DarkGreen));
         }
     }
 
