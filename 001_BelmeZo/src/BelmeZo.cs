@@ -631,82 +631,7 @@ namespace BelmeZo
                     {
                         continue;
                     }
-                    // The stored settings of this channel become the working values.
-                    switch (OuterDimension)
-                    {
-                    case (0):
-                        {
-                            VoltageScaleValue = VScaleChannel_1;
-                            VerticalScaleValue = VerticalScale_1;
-                            HorizontalScaleValue = HorizontalScale_1;
-                            TimeScaleValue = TimeScale_1;
-                            IndexOffset = HorizontalScale_1 + HorizontalFastShift_1;
-                        }
-                        break;
-                    case (1):
-                        {
-                            VoltageScaleValue = VScaleChannel_2;
-                            VerticalScaleValue = VerticalScale_2;
-                            HorizontalScaleValue = HorizontalScale_2;
-                            TimeScaleValue = TimeScale_2;
-                            IndexOffset = HorizontalScale_2 + HorizontalFastShift_2;
-                        }
-                        break;
-                    case (2):
-                        {
-                            VoltageScaleValue = VScaleChannel_3;
-                            VerticalScaleValue = VerticalScale_3;
-                            HorizontalScaleValue = HorizontalScale_3;
-                            TimeScaleValue = TimeScale_3;
-                            IndexOffset = HorizontalScale_3 + HorizontalFastShift_3;
-                        }
-                        break;
-                    case (3):
-                        {
-                            VoltageScaleValue = VScaleChannel_4;
-                            VerticalScaleValue = VerticalScale_4;
-                            HorizontalScaleValue = HorizontalScale_4;
-                            TimeScaleValue = TimeScale_4;
-                            IndexOffset = HorizontalScale_4 + HorizontalFastShift_4;
-                        }
-                        break;
-                    case (4):
-                        {
-                            VoltageScaleValue = VScaleChannel_5;
-                            VerticalScaleValue = VerticalScale_5;
-                            HorizontalScaleValue = HorizontalScale_5;
-                            TimeScaleValue = TimeScale_5;
-                            IndexOffset = HorizontalScale_5 + HorizontalFastShift_5;
-                        }
-                        break;
-                    case (5):
-                        {
-                            VoltageScaleValue = VScaleChannel_6;
-                            VerticalScaleValue = VerticalScale_6;
-                            HorizontalScaleValue = HorizontalScale_6;
-                            TimeScaleValue = TimeScale_6;
-                            IndexOffset = HorizontalScale_6 + HorizontalFastShift_6;
-                        }
-                        break;
-                    case (6):
-                        {
-                            VoltageScaleValue = VScaleChannel_7;
-                            VerticalScaleValue = VerticalScale_7;
-                            HorizontalScaleValue = HorizontalScale_7;
-                            TimeScaleValue = TimeScale_7;
-                            IndexOffset = HorizontalScale_7 + HorizontalFastShift_7;
-                        }
-                        break;
-                    case (7):
-                        {
-                            VoltageScaleValue = VScaleChannel_8;
-                            VerticalScaleValue = VerticalScale_8;
-                            HorizontalScaleValue = HorizontalScale_8;
-                            TimeScaleValue = TimeScale_8;
-                            IndexOffset = HorizontalScale_8 + HorizontalFastShift_8;
-                        }
-                        break;
-                    }
+                    LoadChannelSettings(OuterDimension);
                     ScopeIndex = GetScopeBufferIndex(OuterDimension, IndexOffset);
 
                     // Same factor as trkVoltageScale_Scroll: 5 is unity, above 5 divides by
@@ -748,6 +673,90 @@ namespace BelmeZo
                 RefreshBusy = false;
             }
         }
+
+        /// <summary>
+        /// The stored settings of the channel (0 to 7) become the working values. The window of the
+        /// channel is moved back by its horizontal position plus its &lt; &gt; shift.
+        /// </summary>
+        private void LoadChannelSettings(int Channel)
+        {
+            switch (Channel)
+            {
+                case (0):
+                    {
+                        VoltageScaleValue = VScaleChannel_1;
+                        VerticalScaleValue = VerticalScale_1;
+                        HorizontalScaleValue = HorizontalScale_1;
+                        TimeScaleValue = TimeScale_1;
+                        IndexOffset = HorizontalScale_1 + HorizontalFastShift_1;
+                    }
+                    break;
+                case (1):
+                    {
+                        VoltageScaleValue = VScaleChannel_2;
+                        VerticalScaleValue = VerticalScale_2;
+                        HorizontalScaleValue = HorizontalScale_2;
+                        TimeScaleValue = TimeScale_2;
+                        IndexOffset = HorizontalScale_2 + HorizontalFastShift_2;
+                    }
+                    break;
+                case (2):
+                    {
+                        VoltageScaleValue = VScaleChannel_3;
+                        VerticalScaleValue = VerticalScale_3;
+                        HorizontalScaleValue = HorizontalScale_3;
+                        TimeScaleValue = TimeScale_3;
+                        IndexOffset = HorizontalScale_3 + HorizontalFastShift_3;
+                    }
+                    break;
+                case (3):
+                    {
+                        VoltageScaleValue = VScaleChannel_4;
+                        VerticalScaleValue = VerticalScale_4;
+                        HorizontalScaleValue = HorizontalScale_4;
+                        TimeScaleValue = TimeScale_4;
+                        IndexOffset = HorizontalScale_4 + HorizontalFastShift_4;
+                    }
+                    break;
+                case (4):
+                    {
+                        VoltageScaleValue = VScaleChannel_5;
+                        VerticalScaleValue = VerticalScale_5;
+                        HorizontalScaleValue = HorizontalScale_5;
+                        TimeScaleValue = TimeScale_5;
+                        IndexOffset = HorizontalScale_5 + HorizontalFastShift_5;
+                    }
+                    break;
+                case (5):
+                    {
+                        VoltageScaleValue = VScaleChannel_6;
+                        VerticalScaleValue = VerticalScale_6;
+                        HorizontalScaleValue = HorizontalScale_6;
+                        TimeScaleValue = TimeScale_6;
+                        IndexOffset = HorizontalScale_6 + HorizontalFastShift_6;
+                    }
+                    break;
+                case (6):
+                    {
+                        VoltageScaleValue = VScaleChannel_7;
+                        VerticalScaleValue = VerticalScale_7;
+                        HorizontalScaleValue = HorizontalScale_7;
+                        TimeScaleValue = TimeScale_7;
+                        IndexOffset = HorizontalScale_7 + HorizontalFastShift_7;
+                    }
+                    break;
+                case (7):
+                    {
+                        VoltageScaleValue = VScaleChannel_8;
+                        VerticalScaleValue = VerticalScale_8;
+                        HorizontalScaleValue = HorizontalScale_8;
+                        TimeScaleValue = TimeScale_8;
+                        IndexOffset = HorizontalScale_8 + HorizontalFastShift_8;
+                    }
+                    break;
+            }
+        }
+
         private void Form1_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
@@ -2258,6 +2267,55 @@ namespace BelmeZo
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            saveFD.Filter = "CSV files (*.csv)|*.csv";
+            saveFD.InitialDirectory = previousPath;
+            if (saveFD.ShowDialog() == DialogResult.OK)
+            {
+                Saved_File = saveFD.FileName;
+                previousPath = Path.GetDirectoryName(Saved_File);
+                SaveCapturedData(Saved_File);
+            }
+        }
+
+        /// <summary>
+        /// Writes a CSV file with one column per active channel: a header line, then the 451 samples
+        /// of the window that the channel's trace shows at time scale 1, oldest first, as received.
+        /// </summary>
+        public void SaveCapturedData(string FilePath)
+        {
+            try
+            {
+                List<int> SavedChannels = new List<int>();
+                List<uint> WindowStart = new List<uint>();
+                List<string> Row = new List<string>();
+                for (OuterDimension = 0; OuterDimension < 8; OuterDimension++)
+                {
+                    if (ActiveChannels[OuterDimension] == true)
+                    {
+                        LoadChannelSettings(OuterDimension);
+                        SavedChannels.Add(OuterDimension);
+                        WindowStart.Add(GetScopeBufferIndex(OuterDimension, IndexOffset));
+                        Row.Add("Ch " + (OuterDimension + 1));
+                    }
+                }
+                using (writer = new StreamWriter(FilePath))
+                {
+                    writer.WriteLine(String.Join(",", Row));
+                    for (int Sample = 0; Sample <= kScopeWidth; Sample++)
+                    {
+                        Row.Clear();
+                        for (int i = 0; i < SavedChannels.Count; i++)
+                        {
+                            Row.Add(ScopeBuffer[SavedChannels[i]][(WindowStart[i] + Sample) % 49999].ToString());
+                        }
+                        writer.WriteLine(String.Join(",", Row));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -2677,6 +2735,7 @@ namespace BelmeZo
             this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(98, 22);
             this.saveToolStripMenuItem.Text = "Save";
+            this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
             // 
             // BelmeZo
             // 
