@@ -782,9 +782,9 @@ namespace BelmeZo
             if (ScopeOn)
             {
                 // DataReceived is raised on a worker thread, so the read is marshalled to the UI
-                // thread. Invoke holds this event thread until CallGetData returns. While ScopeOn
-                // is false, bytes are not read and stay in the port's input buffer.
-                this.Invoke(new EventHandler(CallGetData));
+                // thread. BeginInvoke does not hold this event thread, which Close waits for. While
+                // ScopeOn is false, bytes are not read and stay in the port's input buffer.
+                this.BeginInvoke(new EventHandler(CallGetData));
             }
         }
 

@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,6 +39,15 @@ public class ControlTests
             Assert.True(Scope.Get<bool>(form, "ScopeOn"));
             Assert.False(Control<Button>(form, "btnStart").Enabled);
             Assert.True(Control<Button>(form, "btnStop").Enabled);
+
+            // A data event hands the read to the UI thread without waiting for it, so the UI
+            // thread can close the port, which waits for the event thread, while bytes arrive.
+            var dataReceived = new Thread(() => typeof(BelmeZo.BelmeZo)
+                .GetMethod("serialPort1_DataReceived", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { null, null })) { IsBackground = true };
+            dataReceived.Start();
+            Assert.True(dataReceived.Join(5000));
+            Application.DoEvents();
 
             Click(form, "btnStop");
             Assert.False(Scope.Get<bool>(form, "ScopeOn"));
