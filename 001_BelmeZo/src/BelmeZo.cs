@@ -795,13 +795,23 @@ namespace BelmeZo
                 // BytesToRead is a snapshot. Bytes that arrive after it are left for the next
                 // DataReceived event. A count of 0 gives an empty array and the decode thread
                 // writes nothing.
-                ReceivedByteArray = new byte[serialPort1.BytesToRead];
-                serialPort1.Read(ReceivedByteArray, 0, ReceivedByteArray.Length);
+                byte[] ReceivedBytes = new byte[serialPort1.BytesToRead];
+                serialPort1.Read(ReceivedBytes, 0, ReceivedBytes.Length);
 
                 // Decoding runs off the UI thread because CommandParser blocks on Invoke. Header
-                // state, UpperByte and the write indexes are shared fields, so correct byte order
-                // across chunks relies on each decode thread finishing before the next one starts.
-                DisplayThread = new System.Threading.Thread(delegate () { BLockOutReceive(); });
+                // state, UpperByte, ReceivedByteArray and the write indexes are shared fields, so
+                // each decode thread waits for the one before it to finish before it decodes.
+                Thread PreviousThread = DisplayThread;
+                DisplayThread = new System.Threading.Thread(delegate ()
+                {
+                    if (PreviousThread != null)
+                    {
+                        PreviousThread.Join();
+                        PreviousThread = null;
+                    }
+                    ReceivedByteArray = ReceivedBytes;
+                    BLockOutReceive();
+                });
                 DisplayThread.Start();
             }
             catch (Exception)
