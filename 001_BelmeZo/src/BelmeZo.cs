@@ -806,6 +806,8 @@ namespace BelmeZo
                 {
                     if (PreviousThread != null)
                     {
+                        // Dropping the finished thread keeps the threads from holding each
+                        // other in a chain that grows with every chunk.
                         PreviousThread.Join();
                         PreviousThread = null;
                     }
