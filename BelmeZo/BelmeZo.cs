@@ -85,7 +85,7 @@ namespace BelmeZo
 
         public int OuterDimension;
 
-        private int n;
+        private int SampleValue;
 
         //         this.StorageArray  - An array that holds
         //          channel 1 voltage data
@@ -615,8 +615,9 @@ namespace BelmeZo
         /// <summary>
         /// Draws the window of every active channel that has a buffer, with that channel's own
         /// vertical scale, vertical position, horizontal position and time scale. A sample stands
-        /// n * 256 / BitScale px above the zero line at y = 256 - VerticalScaleValue, which is level
-        /// with the channel's label. The newest sample of the window is at the right edge.
+        /// SampleValue * 256 / BitScale px above the zero line at y = 256 - VerticalScaleValue,
+        /// which is level with the channel's label. The newest sample of the window is at the
+        /// right edge.
         /// </summary>
         private void RefreshScope(Graphics g)
         {
@@ -657,9 +658,9 @@ namespace BelmeZo
                     {
                         // Read forward from ScopeIndex, wrapping from 49998 to 0 as
                         // IncrRenroRixIndex writes.
-                        n = ScopeBuffer[OuterDimension][(ScopeIndex + (uint)(kScopeWidth - k * SampleStep)) % 49999];
+                        SampleValue = ScopeBuffer[OuterDimension][(ScopeIndex + (uint)(kScopeWidth - k * SampleStep)) % 49999];
                         PointF Point = new PointF(kScopeWidth - k * PixelStep,
-                            (float)(256 - VerticalScaleValue - n * 256d / BitScale * VoltageFactor));
+                            (float)(256 - VerticalScaleValue - SampleValue * 256d / BitScale * VoltageFactor));
                         if (k > 0)
                         {
                             g.DrawLine(ChannelPens[OuterDimension], Point, PreviousPoint);
@@ -968,26 +969,26 @@ namespace BelmeZo
 
                             break;
                         case -3: // placed header3 in the ScopeBuffer channel
-                            foreach (byte CommandIndex_Incr in new byte[] { CommandMessageArray[0], CommandMessageArray[1] })
+                            foreach (byte HeldHeaderByte in new byte[] { CommandMessageArray[0], CommandMessageArray[1] })
                             {
 
                                 if (TwoByteData == true)
                                 {
                                     if (UpperByte == true)
                                     {
-                                        ScopeBuffer[ScopeBufferChannelSelect][IncrRenroRixIndex(ScopeBufferChannelSelect, TwoByteData, UpperByte)] = CommandIndex_Incr << 8;
+                                        ScopeBuffer[ScopeBufferChannelSelect][IncrRenroRixIndex(ScopeBufferChannelSelect, TwoByteData, UpperByte)] = HeldHeaderByte << 8;
                                         UpperByte = !UpperByte;
                                     }
                                     else
                                     {
-                                        ScopeBuffer[ScopeBufferChannelSelect][IncrRenroRixIndex(ScopeBufferChannelSelect, TwoByteData, UpperByte)] |= CommandIndex_Incr;
+                                        ScopeBuffer[ScopeBufferChannelSelect][IncrRenroRixIndex(ScopeBufferChannelSelect, TwoByteData, UpperByte)] |= HeldHeaderByte;
                                         UpperByte = !UpperByte;
                                     }
 
                                 }
                                 else
                                 {
-                                    ScopeBuffer[ScopeBufferChannelSelect][IncrRenroRixIndex(ScopeBufferChannelSelect, TwoByteData, UpperByte)] = CommandIndex_Incr;
+                                    ScopeBuffer[ScopeBufferChannelSelect][IncrRenroRixIndex(ScopeBufferChannelSelect, TwoByteData, UpperByte)] = HeldHeaderByte;
                                 }
                             }
                             // The byte that broke the signature is written last, after the
@@ -1255,31 +1256,31 @@ namespace BelmeZo
             Regex _rx = new Regex(pattern, RegexOptions.IgnoreCase);
             List<String> comports = new List<String>();
             RegistryKey rk1 = Registry.LocalMachine;
-            RegistryKey rk2 = rk1.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
+            RegistryKey enumKey = rk1.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
             // The walk goes through Enum\<bus>\<VID/PID key>\<instance>\Device Parameters and
             // collects every PortName found. Entries can remain for boards that are not attached.
-            foreach (String s3 in rk2.GetSubKeyNames())
+            foreach (String bus in enumKey.GetSubKeyNames())
             {
-                RegistryKey rk3 = rk2.OpenSubKey(s3);
-                foreach (String s in rk3.GetSubKeyNames())
+                RegistryKey busKey = enumKey.OpenSubKey(bus);
+                foreach (String device in busKey.GetSubKeyNames())
                 {
-                    if (_rx.Match(s).Success)
+                    if (_rx.Match(device).Success)
                     {
-                        RegistryKey rk4 = rk3.OpenSubKey(s);
-                        foreach (String s2 in rk4.GetSubKeyNames())
+                        RegistryKey deviceKey = busKey.OpenSubKey(device);
+                        foreach (String instance in deviceKey.GetSubKeyNames())
                         {
-                            RegistryKey rk5 = rk4.OpenSubKey(s2);
-                            RegistryKey rk6 = rk5.OpenSubKey("Device Parameters");
-                            comports.Add((string)rk6.GetValue("PortName"));
-                            rk6.Close();
-                            rk5.Close();
+                            RegistryKey instanceKey = deviceKey.OpenSubKey(instance);
+                            RegistryKey parametersKey = instanceKey.OpenSubKey("Device Parameters");
+                            comports.Add((string)parametersKey.GetValue("PortName"));
+                            parametersKey.Close();
+                            instanceKey.Close();
                         }
-                        rk4.Close();
+                        deviceKey.Close();
                     }
                 }
-                rk3.Close();
+                busKey.Close();
             }
-            rk2.Close();
+            enumKey.Close();
             return comports;
         }
 
@@ -1429,24 +1430,24 @@ namespace BelmeZo
                     }
                     break;
             }
-            double xOffset = 0;
+            double ScaleFactor = 0;
             // The label repeats the slider mapping for the newly selected channel. For example, a
             // value of 7 shows "1/3".
             if (trkVoltageScale.Value == 5)
             {
-                xOffset = trkVoltageScale.Value - 4; // turns 5 into 1
+                ScaleFactor = trkVoltageScale.Value - 4; // turns 5 into 1
 
                 lblVoltScale.Text = "Vertical Scale:\n 1";
             }
             else if (trkVoltageScale.Value > 5)
             {
-                xOffset = trkVoltageScale.Value - 4;
-                lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                ScaleFactor = trkVoltageScale.Value - 4;
+                lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
             }
             else
             {
-                xOffset = 6 - trkVoltageScale.Value;
-                lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                ScaleFactor = 6 - trkVoltageScale.Value;
+                lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
             }
         }
 
@@ -1459,7 +1460,7 @@ namespace BelmeZo
         private void trkVoltageScale_Scroll(object sender, EventArgs e)
         {
 
-            double xOffset = 0;
+            double ScaleFactor = 0;
 
             switch (ChannelSelectControl)
             {
@@ -1468,19 +1469,19 @@ namespace BelmeZo
                         VScaleChannel_1 = trkVoltageScale.Value;
                         if (VScaleChannel_1 == 5)
                         {
-                            xOffset = VScaleChannel_1 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_1 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_1 > 5)
                         {
-                            xOffset = VScaleChannel_1 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_1 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_1;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_1;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1489,19 +1490,19 @@ namespace BelmeZo
                         VScaleChannel_2 = trkVoltageScale.Value;
                         if (VScaleChannel_2 == 5)
                         {
-                            xOffset = VScaleChannel_2 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_2 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_2 > 5)
                         {
-                            xOffset = VScaleChannel_2 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_2 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_2;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_2;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1510,19 +1511,19 @@ namespace BelmeZo
                         VScaleChannel_3 = trkVoltageScale.Value;
                         if (VScaleChannel_3 == 5)
                         {
-                            xOffset = VScaleChannel_3 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_3 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_3 > 5)
                         {
-                            xOffset = VScaleChannel_3 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_3 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_3;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_3;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1531,19 +1532,19 @@ namespace BelmeZo
                         VScaleChannel_4 = trkVoltageScale.Value;
                         if (VScaleChannel_4 == 5)
                         {
-                            xOffset = VScaleChannel_4 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_4 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_4 > 5)
                         {
-                            xOffset = VScaleChannel_4 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_4 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_4;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_4;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1552,19 +1553,19 @@ namespace BelmeZo
                         VScaleChannel_5 = trkVoltageScale.Value;
                         if (VScaleChannel_5 == 5)
                         {
-                            xOffset = VScaleChannel_5 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_5 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_5 > 5)
                         {
-                            xOffset = VScaleChannel_5 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_5 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_5;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_5;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1573,19 +1574,19 @@ namespace BelmeZo
                         VScaleChannel_6 = trkVoltageScale.Value;
                         if (VScaleChannel_6 == 5)
                         {
-                            xOffset = VScaleChannel_6 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_6 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_6 > 5)
                         {
-                            xOffset = VScaleChannel_6 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_6 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_6;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_6;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1594,19 +1595,19 @@ namespace BelmeZo
                         VScaleChannel_7 = trkVoltageScale.Value;
                         if (VScaleChannel_7 == 5)
                         {
-                            xOffset = VScaleChannel_7 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_7 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_7 > 5)
                         {
-                            xOffset = VScaleChannel_7 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_7 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_7;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_7;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1615,19 +1616,19 @@ namespace BelmeZo
                         VScaleChannel_8 = trkVoltageScale.Value;
                         if (VScaleChannel_8 == 5)
                         {
-                            xOffset = VScaleChannel_8 - 4; // turns 5 into 1
+                            ScaleFactor = VScaleChannel_8 - 4; // turns 5 into 1
 
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_8 > 5)
                         {
-                            xOffset = VScaleChannel_8 - 4;
-                            lblVoltScale.Text = "Vertical Scale:\n 1/" + xOffset;
+                            ScaleFactor = VScaleChannel_8 - 4;
+                            lblVoltScale.Text = "Vertical Scale:\n 1/" + ScaleFactor;
                         }
                         else
                         {
-                            xOffset = 6 - VScaleChannel_8;
-                            lblVoltScale.Text = "Vertical Scale:\n * " + xOffset;
+                            ScaleFactor = 6 - VScaleChannel_8;
+                            lblVoltScale.Text = "Vertical Scale:\n * " + ScaleFactor;
                         }
                     }
                     break;
@@ -1635,7 +1636,7 @@ namespace BelmeZo
             this.Invalidate();
         }
 
-        private void trkVoltageScaleControl_Scroll(object sender, EventArgs e)
+        private void trkVerticalScaleControl_Scroll(object sender, EventArgs e)
         {
             switch (ChannelSelectControl)
             {
@@ -2532,7 +2533,7 @@ namespace BelmeZo
             this.trkVerticalScaleControl.Size = new System.Drawing.Size(45, 104);
             this.trkVerticalScaleControl.TabIndex = 80;
             this.trkVerticalScaleControl.TickFrequency = 20;
-            this.trkVerticalScaleControl.Scroll += new System.EventHandler(this.trkVoltageScaleControl_Scroll);
+            this.trkVerticalScaleControl.Scroll += new System.EventHandler(this.trkVerticalScaleControl_Scroll);
             // 
             // label1
             // 
