@@ -409,7 +409,6 @@ namespace BelmeZo
 
         private void GARVENEX_Oscilloscope_Load(object sender, EventArgs e)
         {
-            string CurrentComPort = "";
             int ComPortIndex = 0;
             List<string> serialDevicesList = ComPortNames("0403", "6015");               // FTDI USB
 
@@ -429,8 +428,7 @@ namespace BelmeZo
                         MatchingComPortList[ComPortIndex] = s;
                         // ComPortIndex is read before the increment, so the first entry is named
                         // "Serial Graph Tool 0" and each name's number equals its combo position.
-                        CurrentComPort = "Serial Graph Tool " + ComPortIndex++;
-                        cmbDevList.Items.Add(CurrentComPort);
+                        cmbDevList.Items.Add("Serial Graph Tool " + ComPortIndex++);
                     }
                 }
             }
@@ -516,7 +514,7 @@ namespace BelmeZo
                 serialPort1.PortName = PortName;
                 serialPort1.BaudRate = Convert.ToInt32(BaudRate);
                 serialPort1.Parity = (Parity)Enum.Parse(typeof(Parity), vParity);
-                serialPort1.DataBits = (int)Convert.ToInt16(DataBits);
+                serialPort1.DataBits = Convert.ToInt16(DataBits);
                 // Enum.Parse accepts numeric strings, so the default "1" becomes StopBits.One.
                 // Names such as "None" must match the enum member names.
                 serialPort1.StopBits = (System.IO.Ports.StopBits)Enum.Parse(typeof(System.IO.Ports.StopBits), StopBits);
@@ -760,13 +758,11 @@ namespace BelmeZo
 
         private void Form1_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
-
             // Any exception during painting is shown in a message box and does not leave the Paint
             // handler.
             try
             {
-                DrawGrid(g);
+                DrawGrid(e.Graphics);
             }
             catch (Exception err)
             {
@@ -1255,8 +1251,7 @@ namespace BelmeZo
             String pattern = String.Format("^VID_{0}.PID_{1}", VID, PID);
             Regex _rx = new Regex(pattern, RegexOptions.IgnoreCase);
             List<String> comports = new List<String>();
-            RegistryKey rk1 = Registry.LocalMachine;
-            RegistryKey enumKey = rk1.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
+            RegistryKey enumKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
             // The walk goes through Enum\<bus>\<VID/PID key>\<instance>\Device Parameters and
             // collects every PortName found. Entries can remain for boards that are not attached.
             foreach (String bus in enumKey.GetSubKeyNames())
@@ -1435,8 +1430,6 @@ namespace BelmeZo
             // value of 7 shows "1/3".
             if (trkVoltageScale.Value == 5)
             {
-                ScaleFactor = trkVoltageScale.Value - 4; // turns 5 into 1
-
                 lblVoltScale.Text = "Vertical Scale:\n 1";
             }
             else if (trkVoltageScale.Value > 5)
@@ -1469,8 +1462,6 @@ namespace BelmeZo
                         VScaleChannel_1 = trkVoltageScale.Value;
                         if (VScaleChannel_1 == 5)
                         {
-                            ScaleFactor = VScaleChannel_1 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_1 > 5)
@@ -1490,8 +1481,6 @@ namespace BelmeZo
                         VScaleChannel_2 = trkVoltageScale.Value;
                         if (VScaleChannel_2 == 5)
                         {
-                            ScaleFactor = VScaleChannel_2 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_2 > 5)
@@ -1511,8 +1500,6 @@ namespace BelmeZo
                         VScaleChannel_3 = trkVoltageScale.Value;
                         if (VScaleChannel_3 == 5)
                         {
-                            ScaleFactor = VScaleChannel_3 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_3 > 5)
@@ -1532,8 +1519,6 @@ namespace BelmeZo
                         VScaleChannel_4 = trkVoltageScale.Value;
                         if (VScaleChannel_4 == 5)
                         {
-                            ScaleFactor = VScaleChannel_4 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_4 > 5)
@@ -1553,8 +1538,6 @@ namespace BelmeZo
                         VScaleChannel_5 = trkVoltageScale.Value;
                         if (VScaleChannel_5 == 5)
                         {
-                            ScaleFactor = VScaleChannel_5 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_5 > 5)
@@ -1574,8 +1557,6 @@ namespace BelmeZo
                         VScaleChannel_6 = trkVoltageScale.Value;
                         if (VScaleChannel_6 == 5)
                         {
-                            ScaleFactor = VScaleChannel_6 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_6 > 5)
@@ -1595,8 +1576,6 @@ namespace BelmeZo
                         VScaleChannel_7 = trkVoltageScale.Value;
                         if (VScaleChannel_7 == 5)
                         {
-                            ScaleFactor = VScaleChannel_7 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_7 > 5)
@@ -1616,8 +1595,6 @@ namespace BelmeZo
                         VScaleChannel_8 = trkVoltageScale.Value;
                         if (VScaleChannel_8 == 5)
                         {
-                            ScaleFactor = VScaleChannel_8 - 4; // turns 5 into 1
-
                             lblVoltScale.Text = "Vertical Scale:\n 1";
                         }
                         else if (VScaleChannel_8 > 5)
