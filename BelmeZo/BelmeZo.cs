@@ -344,10 +344,7 @@ namespace BelmeZo
 
         private Random r = new Random();
 
-        /// <summary>
-        /// The size matches kScopeWidth by kScopeHeight.
-        /// </summary>
-        private Rectangle scopeRect = new Rectangle(0, 0, 450, 450);
+        private Rectangle scopeRect = new Rectangle(0, 0, kScopeWidth, kScopeHeight);
 
         /// <summary>
         /// Trace colours, by channel: the label colours, but for channels 5 and 8, whose black
@@ -564,7 +561,7 @@ namespace BelmeZo
             Channel_1_VerticalLabel.ForeColor = System.Drawing.Color.DarkGreen;
             // Labels sit just right of the 450 px scope at Top 250. The vertical position slider
             // moves them from there.
-            Channel_1_VerticalLabel.Location = new System.Drawing.Point(450, 250);
+            Channel_1_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250);
             Channel_1_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F);
             Channel_1_VerticalLabel.Text = "--Ch 1";
             this.Controls.Add(Channel_1_VerticalLabel);
@@ -1127,7 +1124,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_2_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_2_VerticalLabel.ForeColor = System.Drawing.Color.Red; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_2_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_2_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_2_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_2_VerticalLabel.Text = "--Ch 2"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_2_VerticalLabel); }));
@@ -1143,7 +1140,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_3_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_3_VerticalLabel.ForeColor = System.Drawing.Color.Blue; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_3_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_3_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_3_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_3_VerticalLabel.Text = "--Ch 3"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_3_VerticalLabel); }));
@@ -1160,7 +1157,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_4_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_4_VerticalLabel.ForeColor = System.Drawing.Color.Orange; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_4_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_4_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_4_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_4_VerticalLabel.Text = "--Ch 4"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_4_VerticalLabel); }));
@@ -1177,7 +1174,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_5_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_5_VerticalLabel.ForeColor = System.Drawing.Color.Black; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_5_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_5_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_5_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_5_VerticalLabel.Text = "--Ch 5"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_5_VerticalLabel); }));
@@ -1194,7 +1191,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_6_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_6_VerticalLabel.ForeColor = System.Drawing.Color.DarkOliveGreen; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_6_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_6_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_6_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_6_VerticalLabel.Text = "--Ch 6"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_6_VerticalLabel); }));
@@ -1211,7 +1208,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_7_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_7_VerticalLabel.ForeColor = System.Drawing.Color.DimGray; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_7_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_7_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_7_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_7_VerticalLabel.Text = "--Ch 7"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_7_VerticalLabel); }));
@@ -1228,7 +1225,7 @@ namespace BelmeZo
                     this.Invoke(new MethodInvoker(() => { cmbChannelSelect.Items.Add(ScopeBufferChannelSelect + 1); }));
                     this.Invoke(new MethodInvoker(() => { Channel_8_VerticalLabel = new System.Windows.Forms.Label(); }));
                     this.Invoke(new MethodInvoker(() => { Channel_8_VerticalLabel.ForeColor = System.Drawing.Color.Black; }));
-                    this.Invoke(new MethodInvoker(() => { Channel_8_VerticalLabel.Location = new System.Drawing.Point(450, 250); }));
+                    this.Invoke(new MethodInvoker(() => { Channel_8_VerticalLabel.Location = new System.Drawing.Point(kScopeWidth, 250); }));
                     this.Invoke(new MethodInvoker(() => { Channel_8_VerticalLabel.Font = new System.Drawing.Font("Arial", 8F); }));
                     this.Invoke(new MethodInvoker(() => { Channel_8_VerticalLabel.Text = "--Ch 8"; }));
                     this.Invoke(new MethodInvoker(() => { this.Controls.Add(Channel_8_VerticalLabel); }));
